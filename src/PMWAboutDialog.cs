@@ -1,5 +1,7 @@
 using System;
 using System.ComponentModel;
+using System.Globalization;
+using System.Reflection;
 using System.Windows.Forms;
 
 namespace CyveRix
@@ -73,8 +75,7 @@ namespace CyveRix
 		{			
 			try
 			{
-				// The translator link stays null until something assigns it, and that null is what
-				// the translator link passes to the launcher.
+				// The translator link is read from the resources on each show (PopulateValuesFromModel).
 				m_TranslatorBlogLink = null;					 
 				InitializeComponent();		
 			}
@@ -242,6 +243,19 @@ namespace CyveRix
 		private void OnShow(object sender, System.EventArgs e)
 		{
 			this.PopulateValuesFromModel();
+		}
+
+		/// <summary>
+		/// Shows the product name and version stamped on this dialog's own assembly, and reads the
+		/// translator's page for the current UI culture from the dialog's resources.
+		/// </summary>
+		private void PopulateValuesFromModel()
+		{
+			Assembly dialogAssembly = typeof(PMWAboutDialog).Assembly;
+			AssemblyProductAttribute product = (AssemblyProductAttribute)Attribute.GetCustomAttribute(dialogAssembly, typeof(AssemblyProductAttribute));
+			SoftwareNameWithVersion.Text = product.Product + " " + dialogAssembly.GetName().Version;
+			ComponentResourceManager resources = new ComponentResourceManager(typeof(PMWAboutDialog));
+			m_TranslatorBlogLink = resources.GetString("TranslatorBlogLink", CultureInfo.CurrentUICulture);
 		}
 	}
 }

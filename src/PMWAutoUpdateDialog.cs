@@ -50,7 +50,8 @@ namespace CyveRix
 			Message3LatestVersionIS.Text = newValue;
 			newValue = new String(Msg4DownloadNow);
 			DownlaodNow.Text = newValue;
-			// The URL and note are only stored here, not shown on any control.
+			// The URL and note are not shown on any control: Download now starts the URL and OnShow
+			// shows the note.
 			m_DownloadURL = new String(DownloadURL);
 			m_Message = new String(NoteMsg);
 		}
@@ -223,5 +224,51 @@ namespace CyveRix
 			this.PerformLayout();
 		}
 		#endregion
+
+		/// <summary>
+		/// Starts the URL or file that the host gave; before the host gave one, the link still reads
+		/// the designer's "PMW Home page" and opens the product home page.
+		/// </summary>
+		private void DownlaodNow_LinkClicked(object sender, System.Windows.Forms.LinkLabelLinkClickedEventArgs e)
+		{
+			String fileOpenCommad = null;
+			String downloadLink = null;
+			fileOpenCommad = "open";
+			downloadLink = m_DownloadURL;
+			if (String.IsNullOrEmpty(downloadLink))
+			{
+				downloadLink = "http://product-home.example/";
+			}
+			PMWFileLauncher.Launch(fileOpenCommad, downloadLink, false, 1);
+		}
+
+		private void linkToChangeLog_LinkClicked(object sender, System.Windows.Forms.LinkLabelLinkClickedEventArgs e)
+		{
+			String fileOpenCommad = null;
+			String changeLogLink = null;
+			fileOpenCommad = "open";
+			changeLogLink = "http://product-home.example/changelog/";
+			PMWFileLauncher.Launch(fileOpenCommad, changeLogLink, false, 1);
+		}
+
+		private void linktoBlog_LinkClicked(object sender, System.Windows.Forms.LinkLabelLinkClickedEventArgs e)
+		{
+			String fileOpenCommad = null;
+			String blogLink = null;
+			fileOpenCommad = "open";
+			blogLink = "http://product-blog.example/";
+			PMWFileLauncher.Launch(fileOpenCommad, blogLink, false, 1);
+		}
+
+		/// <summary>
+		/// Shows the host's note, if it gave one, once the dialog is on the screen.
+		/// </summary>
+		private void OnShow(object sender, System.EventArgs e)
+		{
+			if (String.IsNullOrEmpty(m_Message) == false)
+			{
+				MessageBox.Show(this, m_Message, this.Text);
+			}
+		}
 	}
 }

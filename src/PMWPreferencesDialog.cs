@@ -706,6 +706,12 @@ namespace CyveRix
             Module1.SetShowPMWKillTrayMenu(bEnabled);
         }
 
+        private void KillAllCheckBox_CheckedChanged(object sender, System.EventArgs e)
+        {
+            bool bEnabled = this.KillAllTrayMenuCheckBox.Checked;
+            Module1.SetShowPMWKillAllTrayMenu(bEnabled);
+        }
+
         /// <summary>
         /// This handler is wired to HideTrayIconTrayMenuCheckBox, despite the shorter handler name.
         /// </summary>
@@ -736,6 +742,12 @@ namespace CyveRix
             Module1.SetShowPMWJustOnePMWSystemMenu(bEnabled);
         }      
 
+        private void ShowIconInTray_CheckedChanged(object sender, System.EventArgs e)
+        {
+            bool bEnabled = this.ShowIconInTrayCheckBox.Checked;
+            Module1.SetShowPMWIconInTray(bEnabled);
+        }
+
         /// <summary>
         /// This runs on every Shown event, not just the first. A reopened singleton dialog is
         /// therefore refilled from the stored configuration each time.
@@ -744,6 +756,44 @@ namespace CyveRix
         {
             //  Retrieve configuration dat and fill proper UI controls.
             this.PopulateValueFromModel();
+        }
+
+        /// <summary>
+        /// Sets every box from its stored setting. The two "show shortcuts" settings are read before
+        /// checkBoxAllowShortcuts is set, because its handler changes and stores them; set after it,
+        /// their stored values win. When shortcuts are not allowed both end unchecked and disabled,
+        /// as that handler leaves them, also when no CheckedChanged fires.
+        /// </summary>
+        private void PopulateValueFromModel()
+        {
+            this.KillMenuCheckBox.Checked = Module1.GetShowPMWKillSystemMenu();
+            this.PriorityMenuCheckBox.Checked = Module1.GetShowPMWPrioritySystemMenu();
+            this.AlwaysOnTopCheckBox.Checked = Module1.GetShowPMWAlwaysOnTopSystemMenu();
+            this.HideMeCheckBox.Checked = Module1.GetShowPMWHideMeSystemMenu();
+            this.HideOthersCheckBox.Checked = Module1.GetShowPMWHideOthersSystemMenu();
+            this.MinimizeToTrayCheckBox.Checked = Module1.GetShowPMWMinToTraySystemMenu();
+            this.TransparencyCheckBox.Checked = Module1.GetShowPMWTransparencySystemMenu();
+
+            this.PreferencesTrayMenuCheckBox.Checked = Module1.GetShowPMWPreferencesTrayMenu();
+            this.LangaugeTrayMenuCheckBox.Checked = Module1.GetShowPMWLanguageTrayMenu();
+            this.HideAllTrayMenuCheckBox.Checked = Module1.GetShowPMWHideAllTrayMenu();
+            this.UnHideTrayMenuCheckBox.Checked = Module1.GetShowPMWUnhideTrayMenu();
+            this.UnhideAllTrayMenuCheckBox.Checked = Module1.GetShowPMWUnhideAllTrayMenu();
+            this.KillTrayMenuCheckBox.Checked = Module1.GetShowPMWKillTrayMenu();
+            this.KillAllTrayMenuCheckBox.Checked = Module1.GetShowPMWKillAllTrayMenu();
+            this.HideTrayIconTrayMenuCheckBox.Checked = Module1.GetShowPMWHideTrayIconTrayMenu();
+
+            this.ShowIconInTrayCheckBox.Checked = Module1.GetShowPMWIconInTray();
+            this.CombineAllPMWSystemMenu.Checked = Module1.GetShowPMWJustOnePMWSystemMenu();
+
+            bool bAllowShortcuts = Module1.GetPMWAllowShortcuts();
+            bool bShortcutsInSystemMenu = bAllowShortcuts && Module1.GetShowPMWShortcutsInSystemMenu();
+            bool bShortcutsInTrayMenu = bAllowShortcuts && Module1.GetShowPMWShortcutsInTrayMenu();
+            this.checkBoxAllowShortcuts.Checked = bAllowShortcuts;
+            this.checkBoxShowShortcutsInSystemMenu.Checked = bShortcutsInSystemMenu;
+            this.checkBoxShowShortcutsInTrayMenu.Checked = bShortcutsInTrayMenu;
+            this.checkBoxShowShortcutsInSystemMenu.Enabled = bAllowShortcuts;
+            this.checkBoxShowShortcutsInTrayMenu.Enabled = bAllowShortcuts;
         }
 
         private void tabShortcuts_Click(object sender, System.EventArgs e)
