@@ -231,33 +231,22 @@ namespace CyveRix
 		/// </summary>
 		private void DownlaodNow_LinkClicked(object sender, System.Windows.Forms.LinkLabelLinkClickedEventArgs e)
 		{
-			String fileOpenCommad = null;
-			String downloadLink = null;
-			fileOpenCommad = "open";
-			downloadLink = m_DownloadURL;
+			String downloadLink = m_DownloadURL;
 			if (String.IsNullOrEmpty(downloadLink))
 			{
 				downloadLink = "http://product-home.example/";
 			}
-			PMWFileLauncher.Launch(fileOpenCommad, downloadLink, false, 1);
+			PMWFileLauncher.Launch("open", downloadLink, false, 1);
 		}
 
 		private void linkToChangeLog_LinkClicked(object sender, System.Windows.Forms.LinkLabelLinkClickedEventArgs e)
 		{
-			String fileOpenCommad = null;
-			String changeLogLink = null;
-			fileOpenCommad = "open";
-			changeLogLink = "http://product-home.example/changelog/";
-			PMWFileLauncher.Launch(fileOpenCommad, changeLogLink, false, 1);
+			PMWFileLauncher.Launch("open", "http://product-home.example/changelog/", false, 1);
 		}
 
 		private void linktoBlog_LinkClicked(object sender, System.Windows.Forms.LinkLabelLinkClickedEventArgs e)
 		{
-			String fileOpenCommad = null;
-			String blogLink = null;
-			fileOpenCommad = "open";
-			blogLink = "http://product-blog.example/";
-			PMWFileLauncher.Launch(fileOpenCommad, blogLink, false, 1);
+			PMWFileLauncher.Launch("open", "http://product-blog.example/", false, 1);
 		}
 
 		/// <summary>
