@@ -170,7 +170,7 @@ namespace CyveRix
 			// 
 			// toolTipForProductBlog
 			// 
-			this.toolTipForProductBlog.AutoPopDelay = 500;
+			this.toolTipForProductBlog.AutoPopDelay = 5000;
 			this.toolTipForProductBlog.InitialDelay = 500;
 			this.toolTipForProductBlog.ReshowDelay = 100;
 			this.toolTipForProductBlog.ShowAlways = true;
