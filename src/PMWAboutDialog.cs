@@ -203,37 +203,22 @@ namespace CyveRix
 
 		private void linkTranslatorBlog_LinkClicked(object sender, System.Windows.Forms.LinkLabelLinkClickedEventArgs e)
 		{
-			String fileOpenCommad = null;
-			fileOpenCommad = "open";
-			
-			PMWFileLauncher.Launch(fileOpenCommad, m_TranslatorBlogLink, false, 1);
+			PMWFileLauncher.Launch("open", m_TranslatorBlogLink, false, 1);
 		}
 
 		private void linkProductBlog_LinkClicked(object sender, System.Windows.Forms.LinkLabelLinkClickedEventArgs e)
 		{
-			String fileOpenCommad = null;
-			String blogLink = null;
-			fileOpenCommad = "open";
-			blogLink = "http://product-blog.example/";
-			PMWFileLauncher.Launch(fileOpenCommad, blogLink, false, 1);
+			PMWFileLauncher.Launch("open", "http://product-blog.example/", false, 1);
 		}
 
 		private void linkGaldelorBlog_LinkClicked(object sender, System.Windows.Forms.LinkLabelLinkClickedEventArgs e)
 		{
-			String fileOpenCommad=null;
-			String blogLink = null;
-			fileOpenCommad = "open";
-			blogLink = "http://author-blog.example/";
-			PMWFileLauncher.Launch(fileOpenCommad, blogLink, false, 1);
+			PMWFileLauncher.Launch("open", "http://author-blog.example/", false, 1);
 		}
 
 		private void linkProductHomePage_LinkClicked(object sender, System.Windows.Forms.LinkLabelLinkClickedEventArgs e)
 		{
-			String fileOpenCommad=null;
-			String productHomePage = null;
-			fileOpenCommad = "open";
-			productHomePage = "http://product-home.example/";
-			PMWFileLauncher.Launch(fileOpenCommad, productHomePage, false, 1);
+			PMWFileLauncher.Launch("open", "http://product-home.example/", false, 1);
 		}
 
 		/// <summary>
