@@ -39,17 +39,11 @@ namespace CyveRix
 			char *DownloadURL,
 			char *NoteMsg)
 		{
-			String newValue;
-			newValue = new String(DialogTitle);
-			Text = newValue;
-			newValue = new String(Msg1HowBigIsTheRelease);
-			Message1HowBigIsRelease.Text = newValue;
-			newValue = new String(Msg2YourVersionIs);
-			Message2YourVersionIs.Text = newValue;
-			newValue = new String(Msg3LatestvesionIs);
-			Message3LatestVersionIS.Text = newValue;
-			newValue = new String(Msg4DownloadNow);
-			DownlaodNow.Text = newValue;
+			Text = new String(DialogTitle);
+			Message1HowBigIsRelease.Text = new String(Msg1HowBigIsTheRelease);
+			Message2YourVersionIs.Text = new String(Msg2YourVersionIs);
+			Message3LatestVersionIS.Text = new String(Msg3LatestvesionIs);
+			DownlaodNow.Text = new String(Msg4DownloadNow);
 			// The URL and note are not shown on any control: Download now starts the URL and OnShow
 			// shows the note.
 			m_DownloadURL = new String(DownloadURL);
