@@ -635,81 +635,81 @@ namespace CyveRix
 		#endregion
         
         /// <summary>
-        /// Each CheckedChanged handler stores its box's state through Module1 at once; there is no
+        /// Each CheckedChanged handler stores its box's state through PMWSettings at once; there is no
         /// Apply or Cancel step. The handlers also run when Checked is set from code, not only on
         /// user clicks.
         /// </summary>
         private void KillMenuCheckBox_CheckedChanged(object sender, System.EventArgs e)
         {
             bool bEnabled = this.KillMenuCheckBox.Checked;
-            Module1.SetShowPMWKillSystemMenu(bEnabled);
+            PMWSettings.SetShowPMWKillSystemMenu(bEnabled);
         }
 
         private void PriorityMenuCheckBox_CheckedChanged(object sender, System.EventArgs e)
         {
             bool bEnabled = this.PriorityMenuCheckBox.Checked;
-            Module1.SetShowPMWPrioritySystemMenu(bEnabled);
+            PMWSettings.SetShowPMWPrioritySystemMenu(bEnabled);
         }
 
         private void AlwaysOnTopCheckBox_CheckedChanged(object sender, System.EventArgs e)
         {
             bool bEnabled = this.AlwaysOnTopCheckBox.Checked;
-            Module1.SetShowPMWAlwaysOnTopSystemMenu(bEnabled);
+            PMWSettings.SetShowPMWAlwaysOnTopSystemMenu(bEnabled);
         }
 
         private void HideMeCheckBox_CheckedChanged(object sender, System.EventArgs e)
         {
             bool bEnabled = this.HideMeCheckBox.Checked;
-            Module1.SetShowPMWHideMeSystemMenu(bEnabled);
+            PMWSettings.SetShowPMWHideMeSystemMenu(bEnabled);
         }
 
         private void HideOthersCheckBox_CheckedChanged(object sender, System.EventArgs e)
         {
             bool bEnabled = this.HideOthersCheckBox.Checked;
-            Module1.SetShowPMWHideOthersSystemMenu(bEnabled);
+            PMWSettings.SetShowPMWHideOthersSystemMenu(bEnabled);
         }
 
         private void MinimizeToTrayCheckBox_CheckedChanged(object sender, System.EventArgs e)
         {
             bool bEnabled = this.MinimizeToTrayCheckBox.Checked;
-            Module1.SetShowPMWMinToTraySystemMenu(bEnabled);
+            PMWSettings.SetShowPMWMinToTraySystemMenu(bEnabled);
         }
 
         private void TransparencyCheckBox_CheckedChanged(object sender, System.EventArgs e)
         {
             bool bEnabled = this.TransparencyCheckBox.Checked;
-            Module1.SetShowPMWTransparencySystemMenu(bEnabled);
+            PMWSettings.SetShowPMWTransparencySystemMenu(bEnabled);
         }
 
 
         private void PreferencesTrayMenuCheckBox_CheckedChanged(object sender, System.EventArgs e)
         {
             bool bEnabled = this.PreferencesTrayMenuCheckBox.Checked;
-            Module1.SetShowPMWPreferencesTrayMenu(bEnabled);
+            PMWSettings.SetShowPMWPreferencesTrayMenu(bEnabled);
         }
 
         private void LangaugeTrayMenuCheckBox_CheckedChanged(object sender, System.EventArgs e)
         {
             bool bEnabled = this.LangaugeTrayMenuCheckBox.Checked;
-            Module1.SetShowPMWLanguageTrayMenu(bEnabled);
+            PMWSettings.SetShowPMWLanguageTrayMenu(bEnabled);
         }
 
         private void HideAllTrayMenuCheckBox_CheckedChanged(object sender, System.EventArgs e)
         {
             bool bEnabled = this.HideAllTrayMenuCheckBox.Checked;
-            Module1.SetShowPMWHideAllTrayMenu(bEnabled);
+            PMWSettings.SetShowPMWHideAllTrayMenu(bEnabled);
         }
 
         private void KillTrayMenuCheckBox_CheckedChanged(object sender, System.EventArgs e)
         {
             bool bEnabled = this.KillTrayMenuCheckBox.Checked;
-            Module1.SetShowPMWKillTrayMenu(bEnabled);
+            PMWSettings.SetShowPMWKillTrayMenu(bEnabled);
         }
 
         private void KillAllCheckBox_CheckedChanged(object sender, System.EventArgs e)
         {
             bool bEnabled = this.KillAllTrayMenuCheckBox.Checked;
-            Module1.SetShowPMWKillAllTrayMenu(bEnabled);
+            PMWSettings.SetShowPMWKillAllTrayMenu(bEnabled);
         }
 
         /// <summary>
@@ -718,19 +718,19 @@ namespace CyveRix
         private void HideTrayIconCheckBox_CheckedChanged(object sender, System.EventArgs e)
         {
             bool bEnabled = this.HideTrayIconTrayMenuCheckBox.Checked;
-            Module1.SetShowPMWHideTrayIconTrayMenu(bEnabled);
+            PMWSettings.SetShowPMWHideTrayIconTrayMenu(bEnabled);
         }
 
         private void UnHideTrayMenuCheckBox_CheckedChanged(object sender, System.EventArgs e)
         {
             bool bEnabled = this.UnHideTrayMenuCheckBox.Checked;
-            Module1.SetShowPMWUnhideTrayMenu(bEnabled);
+            PMWSettings.SetShowPMWUnhideTrayMenu(bEnabled);
         }
 
         private void UnhideAllTrayMenuCheckBox_CheckedChanged(object sender, System.EventArgs e)
         {
             bool bEnabled = this.UnhideAllTrayMenuCheckBox.Checked;
-            Module1.SetShowPMWUnhideAllTrayMenu(bEnabled);
+            PMWSettings.SetShowPMWUnhideAllTrayMenu(bEnabled);
         }
 
         /// <summary>
@@ -739,13 +739,13 @@ namespace CyveRix
         private void CombineAllPMWSystemMenu_CheckedChanged(object sender, System.EventArgs e)
         {
             bool bEnabled = this.CombineAllPMWSystemMenu.Checked;
-            Module1.SetShowPMWJustOnePMWSystemMenu(bEnabled);
+            PMWSettings.SetShowPMWJustOnePMWSystemMenu(bEnabled);
         }      
 
         private void ShowIconInTray_CheckedChanged(object sender, System.EventArgs e)
         {
             bool bEnabled = this.ShowIconInTrayCheckBox.Checked;
-            Module1.SetShowPMWIconInTray(bEnabled);
+            PMWSettings.SetShowPMWIconInTray(bEnabled);
         }
 
         /// <summary>
@@ -766,29 +766,29 @@ namespace CyveRix
         /// </summary>
         private void PopulateValueFromModel()
         {
-            this.KillMenuCheckBox.Checked = Module1.GetShowPMWKillSystemMenu();
-            this.PriorityMenuCheckBox.Checked = Module1.GetShowPMWPrioritySystemMenu();
-            this.AlwaysOnTopCheckBox.Checked = Module1.GetShowPMWAlwaysOnTopSystemMenu();
-            this.HideMeCheckBox.Checked = Module1.GetShowPMWHideMeSystemMenu();
-            this.HideOthersCheckBox.Checked = Module1.GetShowPMWHideOthersSystemMenu();
-            this.MinimizeToTrayCheckBox.Checked = Module1.GetShowPMWMinToTraySystemMenu();
-            this.TransparencyCheckBox.Checked = Module1.GetShowPMWTransparencySystemMenu();
+            this.KillMenuCheckBox.Checked = PMWSettings.GetShowPMWKillSystemMenu();
+            this.PriorityMenuCheckBox.Checked = PMWSettings.GetShowPMWPrioritySystemMenu();
+            this.AlwaysOnTopCheckBox.Checked = PMWSettings.GetShowPMWAlwaysOnTopSystemMenu();
+            this.HideMeCheckBox.Checked = PMWSettings.GetShowPMWHideMeSystemMenu();
+            this.HideOthersCheckBox.Checked = PMWSettings.GetShowPMWHideOthersSystemMenu();
+            this.MinimizeToTrayCheckBox.Checked = PMWSettings.GetShowPMWMinToTraySystemMenu();
+            this.TransparencyCheckBox.Checked = PMWSettings.GetShowPMWTransparencySystemMenu();
 
-            this.PreferencesTrayMenuCheckBox.Checked = Module1.GetShowPMWPreferencesTrayMenu();
-            this.LangaugeTrayMenuCheckBox.Checked = Module1.GetShowPMWLanguageTrayMenu();
-            this.HideAllTrayMenuCheckBox.Checked = Module1.GetShowPMWHideAllTrayMenu();
-            this.UnHideTrayMenuCheckBox.Checked = Module1.GetShowPMWUnhideTrayMenu();
-            this.UnhideAllTrayMenuCheckBox.Checked = Module1.GetShowPMWUnhideAllTrayMenu();
-            this.KillTrayMenuCheckBox.Checked = Module1.GetShowPMWKillTrayMenu();
-            this.KillAllTrayMenuCheckBox.Checked = Module1.GetShowPMWKillAllTrayMenu();
-            this.HideTrayIconTrayMenuCheckBox.Checked = Module1.GetShowPMWHideTrayIconTrayMenu();
+            this.PreferencesTrayMenuCheckBox.Checked = PMWSettings.GetShowPMWPreferencesTrayMenu();
+            this.LangaugeTrayMenuCheckBox.Checked = PMWSettings.GetShowPMWLanguageTrayMenu();
+            this.HideAllTrayMenuCheckBox.Checked = PMWSettings.GetShowPMWHideAllTrayMenu();
+            this.UnHideTrayMenuCheckBox.Checked = PMWSettings.GetShowPMWUnhideTrayMenu();
+            this.UnhideAllTrayMenuCheckBox.Checked = PMWSettings.GetShowPMWUnhideAllTrayMenu();
+            this.KillTrayMenuCheckBox.Checked = PMWSettings.GetShowPMWKillTrayMenu();
+            this.KillAllTrayMenuCheckBox.Checked = PMWSettings.GetShowPMWKillAllTrayMenu();
+            this.HideTrayIconTrayMenuCheckBox.Checked = PMWSettings.GetShowPMWHideTrayIconTrayMenu();
 
-            this.ShowIconInTrayCheckBox.Checked = Module1.GetShowPMWIconInTray();
-            this.CombineAllPMWSystemMenu.Checked = Module1.GetShowPMWJustOnePMWSystemMenu();
+            this.ShowIconInTrayCheckBox.Checked = PMWSettings.GetShowPMWIconInTray();
+            this.CombineAllPMWSystemMenu.Checked = PMWSettings.GetShowPMWJustOnePMWSystemMenu();
 
-            bool bAllowShortcuts = Module1.GetPMWAllowShortcuts();
-            bool bShortcutsInSystemMenu = bAllowShortcuts && Module1.GetShowPMWShortcutsInSystemMenu();
-            bool bShortcutsInTrayMenu = bAllowShortcuts && Module1.GetShowPMWShortcutsInTrayMenu();
+            bool bAllowShortcuts = PMWSettings.GetPMWAllowShortcuts();
+            bool bShortcutsInSystemMenu = bAllowShortcuts && PMWSettings.GetShowPMWShortcutsInSystemMenu();
+            bool bShortcutsInTrayMenu = bAllowShortcuts && PMWSettings.GetShowPMWShortcutsInTrayMenu();
             this.checkBoxAllowShortcuts.Checked = bAllowShortcuts;
             this.checkBoxShowShortcutsInSystemMenu.Checked = bShortcutsInSystemMenu;
             this.checkBoxShowShortcutsInTrayMenu.Checked = bShortcutsInTrayMenu;
@@ -808,25 +808,25 @@ namespace CyveRix
         private void checkBoxShowShortcutsInSystemMenu_CheckedChanged(object sender, System.EventArgs e)
         {
             bool bEnabled = this.checkBoxShowShortcutsInSystemMenu.Checked;
-            Module1.SetShowPMWShortcutsInSystemMenu(bEnabled);
+            PMWSettings.SetShowPMWShortcutsInSystemMenu(bEnabled);
         }
 
         private void checkBoxShowShortcutsInTrayMenu_CheckedChanged(object sender, System.EventArgs e)
         {
             bool bEnabled = this.checkBoxShowShortcutsInTrayMenu.Checked;
-            Module1.SetShowPMWShortcutsInTrayMenu(bEnabled);
+            PMWSettings.SetShowPMWShortcutsInTrayMenu(bEnabled);
         }
 
         /// <summary>
         /// Turning shortcuts off first clears both "show shortcuts" boxes and only then disables
         /// them. Setting Checked in code raises their CheckedChanged handlers, so the false values
-        /// are stored through Module1 as well. Disabling alone would leave the earlier stored
+        /// are stored through PMWSettings as well. Disabling alone would leave the earlier stored
         /// values in place.
         /// </summary>
         private void checkBoxAllowShortcuts_CheckedChanged(object sender, System.EventArgs e)
         {
             bool bEnabled = this.checkBoxAllowShortcuts.Checked;
-            Module1.SetPMWAllowShortcuts(bEnabled);
+            PMWSettings.SetPMWAllowShortcuts(bEnabled);
             if (bEnabled == false)
             {
                 this.checkBoxShowShortcutsInSystemMenu.Checked = false;

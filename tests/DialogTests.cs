@@ -144,13 +144,13 @@ namespace CyveRix.Tests
 		[Fact]
 		public void Preferences_ClickStoresTheSettingAndANewDialogShowsIt()
 		{
-			Module1.SetShowPMWKillAllTrayMenu(true);
+			PMWSettings.SetShowPMWKillAllTrayMenu(true);
 			PMWPreferencesDialog dialog = PMWPreferencesDialog.GetSingletonDialog();
 			ShowAndPump(dialog);
 			CheckBox killAll = Find<CheckBox>(dialog, "KillAllTrayMenuCheckBox");
 			Assert.True(killAll.Checked);
 			killAll.Checked = false;
-			Assert.False(Module1.GetShowPMWKillAllTrayMenu());
+			Assert.False(PMWSettings.GetShowPMWKillAllTrayMenu());
 			dialog.Dispose();
 
 			dialog = PMWPreferencesDialog.GetSingletonDialog();
@@ -168,9 +168,9 @@ namespace CyveRix.Tests
 		[Fact]
 		public void Preferences_AllowShortcutsOffClearsAndDisablesBothShowShortcutBoxes()
 		{
-			Module1.SetPMWAllowShortcuts(true);
-			Module1.SetShowPMWShortcutsInSystemMenu(true);
-			Module1.SetShowPMWShortcutsInTrayMenu(true);
+			PMWSettings.SetPMWAllowShortcuts(true);
+			PMWSettings.SetShowPMWShortcutsInSystemMenu(true);
+			PMWSettings.SetShowPMWShortcutsInTrayMenu(true);
 			PMWPreferencesDialog dialog = PMWPreferencesDialog.GetSingletonDialog();
 			try
 			{
@@ -182,12 +182,12 @@ namespace CyveRix.Tests
 
 				allow.Checked = false;
 				Assert.False(inSystemMenu.Checked || inSystemMenu.Enabled || inTrayMenu.Checked || inTrayMenu.Enabled);
-				Assert.False(Module1.GetPMWAllowShortcuts() || Module1.GetShowPMWShortcutsInSystemMenu() || Module1.GetShowPMWShortcutsInTrayMenu());
+				Assert.False(PMWSettings.GetPMWAllowShortcuts() || PMWSettings.GetShowPMWShortcutsInSystemMenu() || PMWSettings.GetShowPMWShortcutsInTrayMenu());
 
 				allow.Checked = true;
 				Assert.True(inSystemMenu.Enabled && inTrayMenu.Enabled && inTrayMenu.Checked);
 				Assert.False(inSystemMenu.Checked);
-				Assert.True(Module1.GetShowPMWShortcutsInTrayMenu());
+				Assert.True(PMWSettings.GetShowPMWShortcutsInTrayMenu());
 			}
 			finally
 			{
@@ -198,14 +198,14 @@ namespace CyveRix.Tests
 		[Fact]
 		public void Preferences_ShowKeepsTheStoredShortcutBoxes()
 		{
-			Module1.SetPMWAllowShortcuts(true);
-			Module1.SetShowPMWShortcutsInTrayMenu(false);
+			PMWSettings.SetPMWAllowShortcuts(true);
+			PMWSettings.SetShowPMWShortcutsInTrayMenu(false);
 			PMWPreferencesDialog dialog = PMWPreferencesDialog.GetSingletonDialog();
 			try
 			{
 				ShowAndPump(dialog);
 				Assert.False(Find<CheckBox>(dialog, "checkBoxShowShortcutsInTrayMenu").Checked);
-				Assert.False(Module1.GetShowPMWShortcutsInTrayMenu());
+				Assert.False(PMWSettings.GetShowPMWShortcutsInTrayMenu());
 			}
 			finally
 			{
@@ -213,8 +213,8 @@ namespace CyveRix.Tests
 			}
 
 			// Not allowed, though stored as shown: both boxes end unchecked and disabled.
-			Module1.SetPMWAllowShortcuts(false);
-			Module1.SetShowPMWShortcutsInSystemMenu(true);
+			PMWSettings.SetPMWAllowShortcuts(false);
+			PMWSettings.SetShowPMWShortcutsInSystemMenu(true);
 			dialog = PMWPreferencesDialog.GetSingletonDialog();
 			try
 			{
@@ -229,14 +229,14 @@ namespace CyveRix.Tests
 		}
 
 		[Fact]
-		public void Module1_ASettingNeverStoredReadsAsTrue()
+		public void PMWSettings_ASettingNeverStoredReadsAsTrue()
 		{
-			Module1.SetShowPMWIconInTray(false);
+			PMWSettings.SetShowPMWIconInTray(false);
 			using (RegistryKey key = Registry.CurrentUser.OpenSubKey(@"Software\CyveRix\PMW", true))
 			{
 				key.DeleteValue("ShowPMWIconInTray");
 			}
-			Assert.True(Module1.GetShowPMWIconInTray());
+			Assert.True(PMWSettings.GetShowPMWIconInTray());
 		}
 
 		private static void ShowAndPump(Form iDialog)

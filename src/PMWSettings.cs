@@ -9,7 +9,7 @@ namespace CyveRix
     /// key again, so a stored value is seen by the next dialog and by the next start of the program.
     /// A setting that was never stored reads as true.
     /// </summary>
-    public static class Module1
+    public static class PMWSettings
     {
         private const string m_KeyName = @"Software\CyveRix\PMW";
 
