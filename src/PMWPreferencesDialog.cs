@@ -11,7 +11,7 @@ namespace CyveRix
     {
         private bool m_IsInitializing;
         public static PMWPreferencesDialog m_SingletonInstance = null;
-        private TabControl tab1SystemMenu;
+        private TabControl tabControl;
         private TabPage tabSysMenu;
         private TabPage tabTrayMenu;
         private TabPage tabMisc;
@@ -132,7 +132,7 @@ namespace CyveRix
         private void InitializeComponent()
 		{
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(PMWPreferencesDialog));
-            this.tab1SystemMenu = new System.Windows.Forms.TabControl();
+            this.tabControl = new System.Windows.Forms.TabControl();
             this.tabSysMenu = new System.Windows.Forms.TabPage();
             this.TransparencyCheckBox = new System.Windows.Forms.CheckBox();
             this.MinimizeToTrayCheckBox = new System.Windows.Forms.CheckBox();
@@ -169,24 +169,24 @@ namespace CyveRix
             this.CombineAllPMWSystemMenu = new System.Windows.Forms.CheckBox();
             this.ShowIconInTrayCheckBox = new System.Windows.Forms.CheckBox();
             this.checkBoxAllowShortcuts = new System.Windows.Forms.CheckBox();
-            this.tab1SystemMenu.SuspendLayout();
+            this.tabControl.SuspendLayout();
             this.tabSysMenu.SuspendLayout();
             this.tabTrayMenu.SuspendLayout();
             this.tabShortcuts.SuspendLayout();
             this.tabMisc.SuspendLayout();
             this.SuspendLayout();
             // 
-            // tab1SystemMenu
+            // tabControl
             // 
-            this.tab1SystemMenu.Controls.Add(this.tabSysMenu);
-            this.tab1SystemMenu.Controls.Add(this.tabTrayMenu);
-            this.tab1SystemMenu.Controls.Add(this.tabShortcuts);
-            this.tab1SystemMenu.Controls.Add(this.tabMisc);
-            this.tab1SystemMenu.Location = new System.Drawing.Point(12, 12);
-            this.tab1SystemMenu.Name = "tab1SystemMenu";
-            this.tab1SystemMenu.SelectedIndex = 0;
-            this.tab1SystemMenu.Size = new System.Drawing.Size(429, 302);
-            this.tab1SystemMenu.TabIndex = 0;
+            this.tabControl.Controls.Add(this.tabSysMenu);
+            this.tabControl.Controls.Add(this.tabTrayMenu);
+            this.tabControl.Controls.Add(this.tabShortcuts);
+            this.tabControl.Controls.Add(this.tabMisc);
+            this.tabControl.Location = new System.Drawing.Point(12, 12);
+            this.tabControl.Name = "tabControl";
+            this.tabControl.SelectedIndex = 0;
+            this.tabControl.Size = new System.Drawing.Size(429, 302);
+            this.tabControl.TabIndex = 0;
             // 
             // tabSysMenu
             // 
@@ -612,7 +612,7 @@ namespace CyveRix
             this.AutoSize = true;
             this.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
             this.ClientSize = new System.Drawing.Size(449, 326);
-            this.Controls.Add(this.tab1SystemMenu);
+            this.Controls.Add(this.tabControl);
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
             this.MaximizeBox = false;
             this.MinimizeBox = false;
@@ -621,7 +621,7 @@ namespace CyveRix
             this.Text = "PMW Preferences";
             this.TopMost = true;
             this.Shown += new System.EventHandler(this.OnShow);
-            this.tab1SystemMenu.ResumeLayout(false);
+            this.tabControl.ResumeLayout(false);
             this.tabSysMenu.ResumeLayout(false);
             this.tabSysMenu.PerformLayout();
             this.tabTrayMenu.ResumeLayout(false);
